@@ -11,7 +11,7 @@ namespace Agilent.Api.N6030A
 		private N6030AFlashPage0 _Page0;
 		private N6030AFlashPage1 _Page1;
 		private N6030AFlashU1Images _U1Images;
-		private N6030AFlashUtilityArea _UtilityArea;
+		private N6030AFlashPage0UtilityArea _UtilityArea;
 		private N6030AFlashCalData _CalData;
 		private N6030AFlashUserKeys _UserKeys;
 
@@ -29,7 +29,7 @@ namespace Agilent.Api.N6030A
 			_Page0		 = new N6030AFlashPage0(writer, reader);
 			_Page1		 = new N6030AFlashPage1(session);
 			_U1Images	 = new N6030AFlashU1Images(session, writer, reader, _Page0);
-			_UtilityArea = new N6030AFlashUtilityArea(_Page0);
+			_UtilityArea = _Page0.UtilityArea;
 			_CalData	 = new N6030AFlashCalData(session, writer, reader, _UtilityArea);
 			_UserKeys	 = new N6030AFlashUserKeys(session, writer, reader);
 		}
@@ -50,7 +50,7 @@ namespace Agilent.Api.N6030A
 		/// Get the object to manipulate the utility area.
 		/// </summary>
         /// @since 1.0.0.0
-		public N6030AFlashUtilityArea UtilityArea
+		public N6030AFlashPage0UtilityArea UtilityArea
 		{
 			get
 			{

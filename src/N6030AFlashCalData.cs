@@ -11,7 +11,7 @@ namespace Agilent.Api.N6030A
 		private InternalN6030ASession _Session;
 		private System.IO.BinaryWriter _Writer;
 		private System.IO.BinaryReader _Reader;
-		private N6030AFlashUtilityArea _Page0;
+		private N6030AFlashPage0UtilityArea _Page0;
         /// <summary>
         /// Null until BeginRead allocates a buffer or the caller sets Data. BeginWrite throws while
         /// it is null.
@@ -22,7 +22,7 @@ namespace Agilent.Api.N6030A
 		public N6030AFlashCalData(InternalN6030ASession session,
 								  System.IO.BinaryWriter writer,
     							  System.IO.BinaryReader reader,
-								  N6030AFlashUtilityArea page0)
+								  N6030AFlashPage0UtilityArea page0)
 		{
 			_Session = session;
 			_Writer	 = writer;
