@@ -26,10 +26,11 @@ namespace Agilent.Api.N6030A
 				return null;
 
 			AdcScalingData XmlData;
+			StreamReader CalFile = null;
 			try
 			{
 				// Open the file.
-				StreamReader CalFile = new StreamReader(Filename,Encoding.UTF8);
+				CalFile = new StreamReader(Filename,Encoding.UTF8);
 
 				// Open an XmlTextReader on the file
 				XmlTextReader CalReader = new XmlTextReader(CalFile);
@@ -50,6 +51,12 @@ namespace Agilent.Api.N6030A
 			{
 				// Any read or parse failure also gives null.
 				XmlData = null;
+			}
+			finally
+			{
+				// The file is closed whether or not it could be read.
+				if (CalFile != null)
+					CalFile.Close();
 			}
 
 			return XmlData;

@@ -32,8 +32,8 @@ namespace Agilent.Api.N6030A
 		{
             byte[] bytes = new byte[length];
 
-            // Read the file into a buffer
-			stream.Read(bytes, 0, bytes.Length);
+            // Read the file into a buffer, until it is full or the stream ends
+			stream.ReadAtLeast(bytes, bytes.Length, false);
 
             int syncWordIndex = 0;
             // Locate the synchronization word
@@ -52,7 +52,7 @@ namespace Agilent.Api.N6030A
             }
 
             // Check for sync-not-found
-            if (syncWordIndex + 7 == bytes.Length)
+            if (syncWordIndex + 7 >= bytes.Length)
                 throw new ArgumentException("Could not find synchronization word.");
 
             // Create a buffer that holds just the FPGA image

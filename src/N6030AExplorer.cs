@@ -45,6 +45,9 @@ namespace Agilent.Api.N6030A
 
 					// Instantiate the explorer
 					object expl = driver.CreateInstance(explorerClasses[i]);
+					// A driver without the explorer class is left out too.
+					if (expl == null)
+						continue;
 
 					// Save to the list of supported explorers.
 					explorers[pos] = (InternalN6030AExplorer)expl;

@@ -46,12 +46,20 @@ namespace Agilent.Api.N6030A
             _Session.Open();
 
             // Reads the first 262 bytes of flash and discards them. _IsOpen is set only after this
-            // read finishes, so a failed read leaves the session marked closed even though
-            // _Session.Open already succeeded.
+            // read finishes, so a failed read closes the underlying session again and leaves this
+            // one marked closed.
             byte[] readBytes = new byte[262];
             object asyncState = null;
-            System.IAsyncResult ar = _Session.BeginReadFlash(0,(uint)readBytes.Length,readBytes,0,asyncState);
-            _Session.EndReadFlash(ar);
+            try
+            {
+                System.IAsyncResult ar = _Session.BeginReadFlash(0,(uint)readBytes.Length,readBytes,0,asyncState);
+                _Session.EndReadFlash(ar);
+            }
+            catch
+            {
+                _Session.Close();
+                throw;
+            }
             _IsOpen = true;
         }
 

@@ -37,9 +37,8 @@ namespace Agilent.Api.N6030A
             DateTime lastWriteTime = System.IO.File.GetLastWriteTime(binFile);
             System.IO.FileStream stream = System.IO.File.OpenRead(binFile);
             byte[] bytes = new Byte[stream.Length];
-            // A single Read call is assumed to fill the whole array. The return value is not
-            // checked.
-            stream.Read(bytes,0,bytes.Length);
+            // Reads until the whole array is filled or the file ends.
+            stream.ReadAtLeast(bytes,bytes.Length,false);
             stream.Close();
             Create(lastWriteTime,voltage,mode,bytes);
         }
@@ -124,9 +123,10 @@ namespace Agilent.Api.N6030A
 
             writer.WriteElementString("Length",Length.ToString());
             writer.WriteStartElement("Bytes");
-            // For an empty image this writes zero bytes from a null array. When loaded again it
-            // becomes an empty array rather than null, so IsEmpty turns false.
-            writer.WriteBase64(Bytes,0,Length);
+            // For an empty image this writes zero bytes from an empty array, as the base64 writer
+            // takes no null one. When loaded again it becomes an empty array rather than null, so
+            // IsEmpty turns false.
+            writer.WriteBase64(IsEmpty ? new byte[0] : Bytes,0,Length);
             writer.WriteEndElement();
 
             writer.WriteEndElement();

@@ -21,6 +21,7 @@ namespace Agilent.Api.N6030A
 		private string					_ProgressDescription;
 		private N6030AFlashU1Image		_FlashImage;
 		private IAsyncResult			_AsyncResult;
+		private Exception				_Exception;
 
 		#region Constructors
 
@@ -38,6 +39,7 @@ namespace Agilent.Api.N6030A
 			_ProgressDescription		= "Updating flash";
 			_FlashImage					= null;
 			_AsyncResult				= null;
+			_Exception					= null;
 		}
 
 		#endregion Constructors
@@ -51,71 +53,82 @@ namespace Agilent.Api.N6030A
 			N6030AFlashUpdate	flashUpdate;
 			int					i;
 
-			flashUpdate = new N6030AFlashUpdate(_FileName);
-			// Copies the page 0 table layout into each existing flash image that has a matching
-			// image in the update file; entries beyond the flash image count are skipped.
-			for (i = 0; (i < _Page0Table.Count); ++i)
+			try
 			{
-				if (i < _Flash.U1Images.Count)
+				flashUpdate = new N6030AFlashUpdate(_FileName);
+				// Copies the page 0 table layout into each existing flash image that has a matching
+				// image in the update file; entries beyond the flash image count are skipped.
+				for (i = 0; (i < _Page0Table.Count); ++i)
 				{
-					N6030AFlashU1Image		flashImage;
-					N6030AFlashPage0TableEntry	page0TableEntry;
-					N6030AU1Image			updateImage;
-
-					flashImage		= _Flash.U1Images[i];
-					page0TableEntry	= _Page0Table[i];
-					updateImage		= flashUpdate.Images.Find(
-										page0TableEntry.Voltage,
-										page0TableEntry.Mode);
-
-					if (updateImage != null)
+					if (i < _Flash.U1Images.Count)
 					{
-						flashImage.Voltage		= page0TableEntry.Voltage;
-						flashImage.Mode			= page0TableEntry.Mode;
-						flashImage.Offset		= page0TableEntry.Offset;
-						flashImage.Length		= page0TableEntry.Length;
-						flashImage.CreationTime	= page0TableEntry.CreationTime;
+						N6030AFlashU1Image		flashImage;
+						N6030AFlashPage0TableEntry	page0TableEntry;
+						N6030AU1Image			updateImage;
+
+						flashImage		= _Flash.U1Images[i];
+						page0TableEntry	= _Page0Table[i];
+						updateImage		= flashUpdate.Images.Find(
+											page0TableEntry.Voltage,
+											page0TableEntry.Mode);
+
+						if (updateImage != null)
+						{
+							flashImage.Voltage		= page0TableEntry.Voltage;
+							flashImage.Mode			= page0TableEntry.Mode;
+							flashImage.Offset		= page0TableEntry.Offset;
+							flashImage.Length		= page0TableEntry.Length;
+							flashImage.CreationTime	= page0TableEntry.CreationTime;
+						}
 					}
 				}
+				// Every image in the update file is written, in file order, one at a time.
+				foreach (N6030AU1Image updateImage in flashUpdate.Images)
+				{
+					string		voltage;
+					string		mode;
+					StringBuilder	progressDescription;
+
+					voltage	=
+						(updateImage.Voltage == N6030AU1ImageVoltage.ThreeVolts) ? "3 volt" : "5 volt";
+					mode	=
+						(updateImage.Mode == N6030AU1ImageMode.Failsafe) ? "failsafe" : "production";
+					progressDescription	= new StringBuilder();
+					progressDescription.Append("Updating ");
+					progressDescription.Append(voltage);
+					progressDescription.Append(" ");
+					progressDescription.Append(mode);
+					progressDescription.Append(" image");
+
+					// The description and current image are swapped under the mutex so GetProgress
+					// never sees a new description paired with a stale image.
+					_Mutex.WaitOne();
+					_ProgressDescription	= progressDescription.ToString();
+					_FlashImage				= _Flash.U1Images.Find(
+												updateImage.Voltage,
+												updateImage.Mode);
+					_Mutex.ReleaseMutex();
+					// The write runs outside the mutex so GetProgress can poll while it blocks; Find
+					// returning null here throws, and End throws that exception again.
+					_AsyncResult			= _FlashImage.BeginWriteImage(updateImage);
+					_FlashImage.EndWriteImage(_AsyncResult);
+					_Mutex.WaitOne();
+					_FlashImage				= null;
+					_AsyncResult			= null;
+					_Mutex.ReleaseMutex();
+				}
 			}
-			// Every image in the update file is written, in file order, one at a time.
-			foreach (N6030AU1Image updateImage in flashUpdate.Images)
+			catch (Exception x)
 			{
-				string		voltage;
-				string		mode;
-				StringBuilder	progressDescription;
-
-				voltage	=
-					(updateImage.Voltage == N6030AU1ImageVoltage.ThreeVolts) ? "3 volt" : "5 volt";
-				mode	=
-					(updateImage.Mode == N6030AU1ImageMode.Failsafe) ? "failsafe" : "production";
-				progressDescription	= new StringBuilder();
-				progressDescription.Append("Updating ");
-				progressDescription.Append(voltage);
-				progressDescription.Append(" ");
-				progressDescription.Append(mode);
-				progressDescription.Append(" image");
-
-				// The description and current image are swapped under the mutex so GetProgress
-				// never sees a new description paired with a stale image.
-				_Mutex.WaitOne();
-				_ProgressDescription	= progressDescription.ToString();
-				_FlashImage				= _Flash.U1Images.Find(
-											updateImage.Voltage,
-											updateImage.Mode);
-				_Mutex.ReleaseMutex();
-				// The write runs outside the mutex so GetProgress can poll while it blocks; Find
-				// returning null here would throw on this thread and the event would never be set.
-				_AsyncResult			= _FlashImage.BeginWriteImage(updateImage);
-				_FlashImage.EndWriteImage(_AsyncResult);
-				_Mutex.WaitOne();
-				_FlashImage				= null;
-				_AsyncResult			= null;
-				_Mutex.ReleaseMutex();
+				// Kept for End, which throws it on the caller's thread.
+				_Exception = x;
 			}
-			// Signals completion for AsyncWaitHandle and IsCompleted only after all images are
-			// written.
-			_ThreadEvent.Set();
+			finally
+			{
+				// Signals completion for AsyncWaitHandle and IsCompleted once all images are
+				// written or a step has failed.
+				_ThreadEvent.Set();
+			}
 		}
 		#endregion Worker Thread
 
@@ -201,9 +214,12 @@ namespace Agilent.Api.N6030A
 
 		public void End()
 		{
-			// Blocks until the worker thread exits, then releases the page 0 table.
+			// Blocks until the worker thread exits, then releases the page 0 table and throws what
+			// failed the update.
 			_Thread.Join();
 			_Page0Table	= null;
+			if (_Exception != null)
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(_Exception).Throw();
 		}
 
 		public void GetProgress(

@@ -43,6 +43,15 @@ public class FileFormatTests
 		Assert.Equal(new UsbCrcGenerator().GenerateCrc(read.Bytes), read.Crc);
 		Assert.Equal(image.CreationTime.ToString(), read.CreationTime.ToString());
 
+		text = new StringWriter();
+		writer = new XmlTextWriter(text);
+		new N6030AU1Image().ToXml(writer);
+		writer.Close();
+		N6030AU1Image empty = new N6030AU1Image(N6030AU1ImageVoltage.FiveVolts, N6030AU1ImageMode.Failsafe, bin);
+		empty.FromXml(new XmlTextReader(new StringReader(text.ToString())));
+		Assert.Equal(0, empty.Length);
+		Assert.Equal(N6030AU1ImageVoltage.ThreeVolts, empty.Voltage);
+
 		N6030AU1Images images = new N6030AU1Images();
 		images.Add(new N6030AU1Image());
 		images.Add(read);

@@ -137,6 +137,10 @@ public class FlashTests
 		Assert.Equal("Updating 5 volt production image", description);
 		Assert.Equal(0.0, progress);
 
+		File.WriteAllText(file, "<N6030AFlashUpdate><U1Image>");
+		ar = session.BeginUpdateFlash(file, 1, null);
+		Assert.True(ar.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(30)));
+		Assert.Throws<XmlException>(() => session.EndUpdateFlash(ar));
 		Assert.Throws<FileNotFoundException>(() => session.UpdateFlash(file + ".missing", 1));
 		Assert.Throws<ArgumentException>(() => session.UpdateFlash(file, 2));
 		session.Close();
