@@ -94,7 +94,7 @@ namespace Agilent.Api.N6030A
 				// Swap the 16-bits to account for the write performed in the writer stream.
 				ushort correct = ByteSwapper.Swap16(offset);
 				// Stored as a page count, so a stored 636 reads back as 167904 bytes.
-				return 264u * correct;
+				return AtmelAT45DB081B.NumBytesPerPage * correct;
 			}
 			set
 			{

@@ -12,7 +12,7 @@ namespace Agilent.Api.N6030A
 		/// Page 1 is one 264-byte page that starts at flash offset 264, so this size also serves as
 		/// the read offset.
 		/// </summary>
-		private const uint PAGE_SIZE = 264;
+		private const uint PAGE_SIZE = AtmelAT45DB081B.NumBytesPerPage;
         private byte[] _Data = null;
 		private InternalN6030ASession _Session;
 

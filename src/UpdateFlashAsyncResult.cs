@@ -197,7 +197,7 @@ namespace Agilent.Api.N6030A
 			N6030AFlashPage0Crc		page0Crc;
 
 			// Page 0 is a 264-byte in-memory buffer shared by the reader, writer and CRC object.
-			pageLength		= 264;
+			pageLength		= AtmelAT45DB081B.NumBytesPerPage;
 			memoryStream	= new MemoryStream(
 							new byte[pageLength], 0, (int) pageLength, true, false);
 			page0Reader		= new BinaryReader(memoryStream);
