@@ -12,7 +12,7 @@ namespace Agilent.Api.N6030A
 		/// <summary>
 		/// Reverses the bit order within one byte: 0x01 becomes 0x80 and 0x0F becomes 0xF0.
 		/// </summary>
-		private static byte Swap(byte b)
+		private static byte ReverseBits(byte b)
 		{
 			byte tmp = 0;
 			for (int i = 0; i < 8; i++)
@@ -62,11 +62,10 @@ namespace Agilent.Api.N6030A
             byte[] fpgaImage = new byte[(fpgaImageLength + 7) / 8 * 8];
             Array.Copy(bytes, syncWordIndex, fpgaImage, 0, fpgaImageLength);
 
-            // Swap bytes into FPGA-image format
-            syncWordIndex = 0;
+            // Reverse the bits of each byte into FPGA-image format
 			// The padding bytes are reversed too, so the whole output is in reversed bit order.
-			for (; syncWordIndex < fpgaImage.Length; syncWordIndex++)
-				fpgaImage[syncWordIndex] = Swap(fpgaImage[syncWordIndex]);
+			for (int i = 0; i < fpgaImage.Length; i++)
+				fpgaImage[i] = ReverseBits(fpgaImage[i]);
 
 			return fpgaImage;
 		}
