@@ -156,9 +156,7 @@ namespace Agilent.Api.N6030A
 				_Writer.BaseStream.Position = _Index * 12 + 8;
 
 				// Swap the 16-bits to account for the write performed in the writer stream.
-				ushort swaked = ByteSwapper.Swap16(value);
-
-				_Writer.Write(swaked);
+				_Writer.Write(ByteSwapper.Swap16(value));
 				_Crc.Recalculate();
 			}
 		}

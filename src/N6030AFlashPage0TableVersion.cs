@@ -25,8 +25,7 @@ namespace Agilent.Api.N6030A
 			// but before any write.
 			if (version == 0) 
 			{
-				DateTime time = new DateTime();
-			    time = new DateTime(2000, 1, 1);
+				DateTime time = new DateTime(2000, 1, 1);
                 // 166980 is the size of an XC2V4000 bitstream
 
 				_TableEntries[0].Voltage      = N6030AU1ImageVoltage.ThreeVolts;
@@ -58,8 +57,7 @@ namespace Agilent.Api.N6030A
 			} 
             else if (version == 1) 
 			{
-				DateTime time = new DateTime();
-				time = new DateTime(2000, 1, 1);
+				DateTime time = new DateTime(2000, 1, 1);
 
 				// Slot order differs from version 0, with both failsafe images first. Lookup
 				// through Find matches by type and does not depend on slot order.

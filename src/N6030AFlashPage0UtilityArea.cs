@@ -152,8 +152,7 @@ namespace Agilent.Api.N6030A
 			{
 				_Reader.BaseStream.Position = 70;
 				byte[] bytes = _Reader.ReadBytes(8);
-				string hwang = BytesToString(bytes);
-				return hwang;
+				return BytesToString(bytes);
 			}
 			set
 			{

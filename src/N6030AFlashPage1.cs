@@ -96,8 +96,7 @@ namespace Agilent.Api.N6030A
 			// Each read replaces Data with a fresh buffer, which also travels as the async state
 			// that EndRead expects.
 			_Data = new byte[PAGE_SIZE];
-			uint len = (uint) PAGE_SIZE;
-			return _Session.BeginReadFlash(PAGE_SIZE, len, _Data, 0, _Data);
+			return _Session.BeginReadFlash(PAGE_SIZE, PAGE_SIZE, _Data, 0, _Data);
 		}
 	
 		/// <summary>

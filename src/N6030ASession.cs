@@ -49,10 +49,9 @@ namespace Agilent.Api.N6030A
             // read finishes, so a failed read closes the underlying session again and leaves this
             // one marked closed.
             byte[] readBytes = new byte[262];
-            object asyncState = null;
             try
             {
-                System.IAsyncResult ar = _Session.BeginReadFlash(0,(uint)readBytes.Length,readBytes,0,asyncState);
+                System.IAsyncResult ar = _Session.BeginReadFlash(0,(uint)readBytes.Length,readBytes,0,null);
                 _Session.EndReadFlash(ar);
             }
             catch
@@ -741,9 +740,8 @@ namespace Agilent.Api.N6030A
             // size, so we don't have to bother using the offset
             // and count parameters
             //
-            uint x = new uint();
             // Marshal.SizeOf(uint) is 4. For example, count=10 allocates a 40-byte device buffer.
-            int sizeOfElement = System.Runtime.InteropServices.Marshal.SizeOf(x.GetType());
+            int sizeOfElement = System.Runtime.InteropServices.Marshal.SizeOf(typeof(uint));
             StreamingBuffer buffer = AllocStreamingBuffer(sizeOfElement * count);
 
             bool completed;
@@ -913,8 +911,7 @@ namespace Agilent.Api.N6030A
             // size, so we don't have to bother using the offset
             // and count parameters
             //
-            uint x = new uint();
-            int sizeOfElement = System.Runtime.InteropServices.Marshal.SizeOf(x.GetType());
+            int sizeOfElement = System.Runtime.InteropServices.Marshal.SizeOf(typeof(uint));
 
             StreamingBuffer buffer = AllocStreamingBuffer(sizeOfElement * count);
 

@@ -27,7 +27,7 @@ namespace Agilent.Api.N6030A
 				int		newBit;
 				int		data;
 
-				data	= (int) bytes[i];
+				data	= bytes[i];
 				for (j = 7; (j >= 0); --j)
 				{
 					// Processes bits from most significant first, XORing the data bit with the top
